@@ -1629,11 +1629,11 @@ namespace LIM_RE410_NSP
                 // The status keys follow the same numbering as the other languages, so TTSTATUS_1
                 // to TTSTATUS_4 resolve in every file.
                 XmlNode TTStatus_1 = doc.CreateElement("TTSTATUS_1");
-                TTStatus_1.InnerText = "1 - Operação Normal";
+                TTStatus_1.InnerText = "1 - Operación Normal";
                 OOT.AppendChild(TTStatus_1);
 
                 XmlNode TTStatus_2 = doc.CreateElement("TTSTATUS_2");
-                TTStatus_2.InnerText = "2 - Sensor com problemas";
+                TTStatus_2.InnerText = "2 - Sensor con problemas";
                 OOT.AppendChild(TTStatus_2);
 
                 XmlNode TTStatus_3 = doc.CreateElement("TTSTATUS_3");
