@@ -13,6 +13,10 @@ namespace LIM_RE410_Example
     /// </summary>
     public static class LIM_RE410_Example
     {
+        /// <summary>
+        /// Sets the language given first, then prints the language in force and each further key
+        /// with its text.
+        /// </summary>
         public static void Main(string[] args)
         {
             LIM_RE410_Functions Functions = new LIM_RE410_Functions();
