@@ -164,6 +164,8 @@ namespace LIM_RE410_NSP
             // its source.
             MemoryStream ms = new MemoryStream();
             img.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            // The PNG copy is in memory now, so the GDI+ image and its lock on the file are let go.
+            img.Dispose();
             // Save leaves the position at the end of the written PNG data. Rewinding to zero lets
             // BitmapImage read from the first byte instead of finding no data at the current
             // position.
