@@ -278,25 +278,25 @@ namespace LIM_RE410_NSP
                 doc.AppendChild(docNode);
 
                 // Root
-                XmlNode OOT = doc.CreateElement("ROOT");
+                XmlNode Root = doc.CreateElement("ROOT");
                 // ROOT is the document element. Every reader in this class walks only its direct
                 // children, so each value that must be found later has to be a direct child of
                 // ROOT.
-                doc.AppendChild(OOT);
+                doc.AppendChild(Root);
 
                 //Versão
                 XmlNode VNode = doc.CreateElement("VERSION");
                 // This version stamp is what the next start compares against when deciding whether
                 // to keep the file.
                 VNode.InnerText = this.AssemblyVersion;
-                OOT.AppendChild(VNode);
+                Root.AppendChild(VNode);
 
                 //Languages
                 XmlNode LANS = doc.CreateElement("LANGUAGES");
                 // LANGUAGE_1 sits inside LANGUAGES, one level below ROOT, so the direct-child
                 // searches in this class never reach it; LANG_CHOSEN is placed directly under ROOT
                 // instead.
-                OOT.AppendChild(LANS);
+                Root.AppendChild(LANS);
                 XmlNode LANG1 = doc.CreateElement("LANGUAGE_1");
                 LANG1.InnerText = "ENGLISH";
                 LANS.AppendChild(LANG1);
@@ -306,7 +306,7 @@ namespace LIM_RE410_NSP
                 // Copies the text ENGLISH at creation time. Uppercase matches the _ENGLISH.xml
                 // suffix when Get_Translation_Phrase builds the file name.
                 LANG_CHOSEN.InnerText = LANG1.InnerText;
-                OOT.AppendChild(LANG_CHOSEN);
+                Root.AppendChild(LANG_CHOSEN);
 
                 //Save the document to a file and auto-indent the output.
                 doc.Save(FileName);
@@ -352,137 +352,137 @@ namespace LIM_RE410_NSP
                 doc.AppendChild(docNode);
 
                 // Root
-                XmlNode OOT = doc.CreateElement("ROOT");
+                XmlNode Root = doc.CreateElement("ROOT");
                 // The layout of declaration, ROOT and VERSION matches the settings file, so
                 // Get_Version_File reads all four files in the same way.
-                doc.AppendChild(OOT);
+                doc.AppendChild(Root);
                 
                 //Versão
                 XmlNode VNode = doc.CreateElement("VERSION");
                 VNode.InnerText = this.AssemblyVersion;
-                OOT.AppendChild(VNode);
+                Root.AppendChild(VNode);
 
                 // From here on the keys are for Get_Translation_Phrase. Their order does not
                 // affect lookup, which returns the first child with a matching tag, so a
                 // duplicated tag would hide every later copy.
                 XmlNode PortName = doc.CreateElement("PORTNAME");
                 PortName.InnerText = "Port Name:";
-                OOT.AppendChild(PortName);
+                Root.AppendChild(PortName);
 
                 XmlNode Baudrate = doc.CreateElement("BAUDRATE");
                 Baudrate.InnerText = "Baudrate:";
-                OOT.AppendChild(Baudrate);
+                Root.AppendChild(Baudrate);
 
                 XmlNode Parity = doc.CreateElement("PARITY");
                 Parity.InnerText = "Parity:";
-                OOT.AppendChild(Parity);
+                Root.AppendChild(Parity);
 
                 XmlNode RefreshTime = doc.CreateElement("REFRESHTIME");
                 RefreshTime.InnerText = "Refresh Time";
-                OOT.AppendChild(RefreshTime);
+                Root.AppendChild(RefreshTime);
 
                 // TIMEUNIT and SECONDS carry the same text but are separate keys, so the texts of
                 // the two can change independently without callers changing.
                 XmlNode TimeUnit = doc.CreateElement("TIMEUNIT");
                 TimeUnit.InnerText = "sec.";
-                OOT.AppendChild(TimeUnit);
+                Root.AppendChild(TimeUnit);
 
                 XmlNode GtwAdd = doc.CreateElement("GTWADDRESS");
                 GtwAdd.InnerText = "Gateway Address";
-                OOT.AppendChild(GtwAdd);
+                Root.AppendChild(GtwAdd);
 
                 XmlNode Gateway = doc.CreateElement("GATEWAY");
                 Gateway.InnerText = "Gateway";
-                OOT.AppendChild(Gateway);
+                Root.AppendChild(Gateway);
 
                 XmlNode Node = doc.CreateElement("NODE");
                 Node.InnerText = "Node";
-                OOT.AppendChild(Node);
+                Root.AppendChild(Node);
 
                 XmlNode NodeIndex = doc.CreateElement("NODEINDEX");
                 NodeIndex.InnerText = "Node Index";
-                OOT.AppendChild(NodeIndex);
+                Root.AppendChild(NodeIndex);
 
                 XmlNode Value = doc.CreateElement("VALUE");
                 Value.InnerText = "Value";
-                OOT.AppendChild(Value);
+                Root.AppendChild(Value);
 
                 XmlNode Address = doc.CreateElement("ADDRESS");
                 Address.InnerText = "Address";
-                OOT.AppendChild(Address);
+                Root.AppendChild(Address);
 
                 XmlNode Centigrade = doc.CreateElement("CENTIGRADE");
                 Centigrade.InnerText = "ºC";
-                OOT.AppendChild(Centigrade);
+                Root.AppendChild(Centigrade);
 
                 XmlNode Seconds = doc.CreateElement("SECONDS");
                 Seconds.InnerText = "sec.";
-                OOT.AppendChild(Seconds);
+                Root.AppendChild(Seconds);
 
                 XmlNode Volts = doc.CreateElement("VOLTS");
                 Volts.InnerText = "Volt";
-                OOT.AppendChild(Volts);
+                Root.AppendChild(Volts);
 
                 XmlNode DBM = doc.CreateElement("DBM");
                 DBM.InnerText = "dBm";
-                OOT.AppendChild(DBM);
+                Root.AppendChild(DBM);
 
                 XmlNode SensTemp = doc.CreateElement("SENSTEMP");
                 SensTemp.InnerText = "Sens. Temp.";
-                OOT.AppendChild(SensTemp);
+                Root.AppendChild(SensTemp);
 
                 XmlNode TransInt = doc.CreateElement("TRANSINT");
                 TransInt.InnerText = "Trans. Interval";
-                OOT.AppendChild(TransInt);
+                Root.AppendChild(TransInt);
 
                 XmlNode ProbeType = doc.CreateElement("PROBETYPE");
                 ProbeType.InnerText = "Probe Type";
-                OOT.AppendChild(ProbeType);
+                Root.AppendChild(ProbeType);
 
                 XmlNode BattVoltage = doc.CreateElement("BATTVOLTAGE");
                 BattVoltage.InnerText = "Batt. Voltage";
-                OOT.AppendChild(BattVoltage);
+                Root.AppendChild(BattVoltage);
 
                 XmlNode RSSI = doc.CreateElement("RSSI");
                 RSSI.InnerText = "RSSI";
-                OOT.AppendChild(RSSI);
+                Root.AppendChild(RSSI);
 
                 XmlNode LifeTime = doc.CreateElement("LIFETIME");
                 LifeTime.InnerText = "Life Time";
-                OOT.AppendChild(LifeTime);
+                Root.AppendChild(LifeTime);
 
                 XmlNode BoardTemp = doc.CreateElement("BOARDTEMP");
                 BoardTemp.InnerText = "Board Temp.";
-                OOT.AppendChild(BoardTemp);
+                Root.AppendChild(BoardTemp);
 
                 // The text here is empty. A lookup of this key therefore returns an empty string,
                 // which looks the same as a lookup of a missing key or a failed file load.
                 XmlNode Status = doc.CreateElement("STATUS");
                 Status.InnerText = "";
-                OOT.AppendChild(Status);
+                Root.AppendChild(Status);
 
                 XmlNode Settings = doc.CreateElement("MODBUS");
                 Settings.InnerText = "ModBus Configuration";
-                OOT.AppendChild(Settings);
+                Root.AppendChild(Settings);
 
                 XmlNode Refresh = doc.CreateElement("REFRESH");
                 Refresh.InnerText = "Refresh Serial Ports";
-                OOT.AppendChild(Refresh);
+                Root.AppendChild(Refresh);
 
                 // Tooltip keys use the TT prefix. The ranges in these texts, node index 0 to 15
                 // and a period of 1 to 86400 seconds (86400 s is 24 hours), are only text here;
                 // nothing in this class enforces them.
                 XmlNode TTNodeIndex = doc.CreateElement("TTNODEINDEX");
                 TTNodeIndex.InnerText = "Node Index inside a Network. Range: [0;15]";
-                OOT.AppendChild(TTNodeIndex);
+                Root.AppendChild(TTNodeIndex);
 
                 XmlNode TTInterval = doc.CreateElement("TTINTERVAL");
                 TTInterval.InnerText = "Node Communication Period in seconds. Range: [1;86400]";
-                OOT.AppendChild(TTInterval);
+                Root.AppendChild(TTInterval);
 
                 XmlNode TTProbeType = doc.CreateElement("TTPROBETYPE");
                 TTProbeType.InnerText = "Defines the Probe Type connected to the Transmitter";
-                OOT.AppendChild(TTProbeType);
+                Root.AppendChild(TTProbeType);
 
                 // Probe type keys contain hyphens, which XML allows in element names, so the key
                 // to request is PT100-2F rather than PT100_2F. The number before each arrow
@@ -490,287 +490,287 @@ namespace LIM_RE410_NSP
                 // thermocouple E.
                 XmlNode PT100_2F = doc.CreateElement("PT100-2F");
                 PT100_2F.InnerText = "1 -> PT100 - 2 Wires";
-                OOT.AppendChild(PT100_2F);
+                Root.AppendChild(PT100_2F);
 
                 XmlNode PT100_3F = doc.CreateElement("PT100-3F");
                 PT100_3F.InnerText = "2 -> PT100 - 3 Wires";
-                OOT.AppendChild(PT100_3F);
+                Root.AppendChild(PT100_3F);
 
                 XmlNode PT100_4F = doc.CreateElement("PT100-4F");
                 PT100_4F.InnerText = "3 -> PT100 - 4 Wires";
-                OOT.AppendChild(PT100_4F);
+                Root.AppendChild(PT100_4F);
 
                 XmlNode PT500_2F = doc.CreateElement("PT500-2F");
                 PT500_2F.InnerText = "4 -> PT500 - 2 Wires";
-                OOT.AppendChild(PT500_2F);
+                Root.AppendChild(PT500_2F);
 
                 XmlNode PT500_3F = doc.CreateElement("PT500-3F");
                 PT500_3F.InnerText = "5 -> PT500 - 3 Wires";
-                OOT.AppendChild(PT500_3F);
+                Root.AppendChild(PT500_3F);
 
                 XmlNode PT500_4F = doc.CreateElement("PT500-4F");
                 PT500_4F.InnerText = "6 -> PT500 - 4 Wires";
-                OOT.AppendChild(PT500_4F);
+                Root.AppendChild(PT500_4F);
 
                 XmlNode PT1000_2F = doc.CreateElement("PT1000-2F");
                 PT1000_2F.InnerText = "7 -> PT1000 - 2 Wires";
-                OOT.AppendChild(PT1000_2F);
+                Root.AppendChild(PT1000_2F);
 
                 XmlNode PT1000_3F = doc.CreateElement("PT1000-3F");
                 PT1000_3F.InnerText = "8 -> PT1000 - 3 Wires";
-                OOT.AppendChild(PT1000_3F);
+                Root.AppendChild(PT1000_3F);
 
                 XmlNode PT1000_4F = doc.CreateElement("PT1000-4F");
                 PT1000_4F.InnerText = "9 -> PT1000 - 4 Wires";
-                OOT.AppendChild(PT1000_4F);
+                Root.AppendChild(PT1000_4F);
 
                 XmlNode TCK = doc.CreateElement("TCK");
                 TCK.InnerText = "10 -> Thermocouple K";
-                OOT.AppendChild(TCK);
+                Root.AppendChild(TCK);
 
                 XmlNode TCJ = doc.CreateElement("TCJ");
                 TCJ.InnerText = "11 -> Thermocouple J";
-                OOT.AppendChild(TCJ);
+                Root.AppendChild(TCJ);
 
                 XmlNode TCT = doc.CreateElement("TCT");
                 TCT.InnerText = "12 -> Thermocouple T";
-                OOT.AppendChild(TCT);
+                Root.AppendChild(TCT);
 
                 XmlNode TCS = doc.CreateElement("TCS");
                 TCS.InnerText = "13 -> Thermocouple S";
-                OOT.AppendChild(TCS);
+                Root.AppendChild(TCS);
 
                 XmlNode TCR = doc.CreateElement("TCR");
                 TCR.InnerText = "14 -> Thermocouple R";
-                OOT.AppendChild(TCR);
+                Root.AppendChild(TCR);
 
                 XmlNode TCN = doc.CreateElement("TCN");
                 TCN.InnerText = "15 -> Thermocouple N";
-                OOT.AppendChild(TCN);
+                Root.AppendChild(TCN);
 
                 XmlNode TCB = doc.CreateElement("TCB");
                 TCB.InnerText = "16 -> Thermocouple B";
-                OOT.AppendChild(TCB);
+                Root.AppendChild(TCB);
 
                 XmlNode TCE = doc.CreateElement("TCE");
                 TCE.InnerText = "17 -> Thermocouple E";
-                OOT.AppendChild(TCE);
+                Root.AppendChild(TCE);
 
                 // The key has no TT prefix even though its text is a full sentence, so callers
                 // look it up by this exact name.
                 XmlNode WriteModbus = doc.CreateElement("WRITEMODBUS");
                 WriteModbus.InnerText = "Write to Modbus address the Node Communication Period and Probe Type of the present Node Index.";
-                OOT.AppendChild(WriteModbus);
+                Root.AppendChild(WriteModbus);
 
                 XmlNode TTPortName = doc.CreateElement("TTPORTNAME");
                 TTPortName.InnerText = "Select the ModBus Port to communicate with the Gateway";
-                OOT.AppendChild(TTPortName);
+                Root.AppendChild(TTPortName);
 
                 XmlNode TTParity = doc.CreateElement("TTPARITY");
                 TTParity.InnerText = "Select the ModBus Parity to communicate with the Gateway";
-                OOT.AppendChild(TTParity);
+                Root.AppendChild(TTParity);
 
                 XmlNode TTBaudrate = doc.CreateElement("TTBAUDRATE");
                 TTBaudrate.InnerText = "Select the ModBus Baudrate to communicate with the Gateway";
-                OOT.AppendChild(TTBaudrate);
+                Root.AppendChild(TTBaudrate);
 
                 XmlNode TTRefreshTime = doc.CreateElement("TTREFRESHTIME");
                 TTRefreshTime.InnerText = "Set the Period Time to ask for new values to Gateway";
-                OOT.AppendChild(TTRefreshTime);
+                Root.AppendChild(TTRefreshTime);
 
                 XmlNode TTGatewayAdd = doc.CreateElement("TTGATEWAYADD");
                 TTGatewayAdd.InnerText = "Set the Gateway Modbus address";
-                OOT.AppendChild(TTGatewayAdd);
+                Root.AppendChild(TTGatewayAdd);
 
                 XmlNode TTRefresh = doc.CreateElement("TTREFRESH");
                 TTRefresh.InnerText = "Click to refresh all Serial Ports system ";
-                OOT.AppendChild(TTRefresh);
+                Root.AppendChild(TTRefresh);
 
                 XmlNode TTImageConnect = doc.CreateElement("TTIMAGECONNECT");
                 TTImageConnect.InnerText = "Click to connect to Gateway over Modbus";
-                OOT.AppendChild(TTImageConnect);
+                Root.AppendChild(TTImageConnect);
 
                 XmlNode TTImageWrite = doc.CreateElement("TTIMAGEWRITE");
                 TTImageWrite.InnerText = "Click to send the new data to Gateway over Modbus";
-                OOT.AppendChild(TTImageWrite);
+                Root.AppendChild(TTImageWrite);
 
                 XmlNode TTImageLogg = doc.CreateElement("TTIMAGELOGG");
                 TTImageLogg.InnerText = "Click to start logging data to this node";
-                OOT.AppendChild(TTImageLogg);
+                Root.AppendChild(TTImageLogg);
 
                 // This text is a question, so it belongs in a box that lets the user answer;
                 // WARNING below supplies a matching title in each language.
                 XmlNode WrnLogger = doc.CreateElement("WRNLOGGER");
                 WrnLogger.InnerText = "Logging data is running. Do you want to stop?";
-                OOT.AppendChild(WrnLogger);
+                Root.AppendChild(WrnLogger);
 
                 XmlNode Warning = doc.CreateElement("WARNING");
                 Warning.InnerText = "Warning";
-                OOT.AppendChild(Warning);
+                Root.AppendChild(Warning);
 
                 XmlNode TimeOut = doc.CreateElement("TIMEOUT");
                 TimeOut.InnerText = "Timeout";
-                OOT.AppendChild(TimeOut);
+                Root.AppendChild(TimeOut);
 
                 // This key is spelled UNKNOWERROR, and a later one WRITINGSUCESS. Matching is
                 // exact, so callers must use these spellings or receive an empty string.
                 XmlNode Unkown = doc.CreateElement("UNKNOWERROR");
                 Unkown.InnerText = "Unknown Error";
-                OOT.AppendChild(Unkown);
+                Root.AppendChild(Unkown);
 
                 XmlNode Ioerror = doc.CreateElement("IOERROR");
                 Ioerror.InnerText = "I/O Error";
-                OOT.AppendChild(Ioerror);
+                Root.AppendChild(Ioerror);
 
                 XmlNode Exception = doc.CreateElement("EXCEPTION");
                 Exception.InnerText = "Exception";
-                OOT.AppendChild(Exception);
+                Root.AppendChild(Exception);
 
                 XmlNode portNotAvailable = doc.CreateElement("PORTNOTAVAILABLE");
                 portNotAvailable.InnerText = "Port Not Available";
-                OOT.AppendChild(portNotAvailable);
+                Root.AppendChild(portNotAvailable);
 
                 XmlNode ReadingSuccess = doc.CreateElement("READINGSUCCESS");
                 ReadingSuccess.InnerText = "Reading Success";
-                OOT.AppendChild(ReadingSuccess);
+                Root.AppendChild(ReadingSuccess);
 
                 XmlNode CommunicationOn = doc.CreateElement("COMMUNICATIONON");
                 CommunicationOn.InnerText = "Communication ON";
-                OOT.AppendChild(CommunicationOn);
+                Root.AppendChild(CommunicationOn);
 
                 XmlNode CommunicationOff = doc.CreateElement("COMMUNICATIONOFF");
                 CommunicationOff.InnerText = "Communication OFF";
-                OOT.AppendChild(CommunicationOff);
+                Root.AppendChild(CommunicationOff);
 
                 XmlNode WritingError = doc.CreateElement("WRITINGERROR");
                 WritingError.InnerText = "Writing Error";
-                OOT.AppendChild(WritingError);
+                Root.AppendChild(WritingError);
 
                 XmlNode WritingSucess = doc.CreateElement("WRITINGSUCESS");
                 WritingSucess.InnerText = "Writing Sucess";
-                OOT.AppendChild(WritingSucess);
+                Root.AppendChild(WritingSucess);
 
                 XmlNode WritingNode = doc.CreateElement("WRITINGNODE");
                 WritingNode.InnerText = "Writing Node";
-                OOT.AppendChild(WritingNode);
+                Root.AppendChild(WritingNode);
 
                 XmlNode ReadingError = doc.CreateElement("READINGERROR");
                 ReadingError.InnerText = "Reading Error";
-                OOT.AppendChild(ReadingError);
+                Root.AppendChild(ReadingError);
 
                 XmlNode ProbeInvalid = doc.CreateElement("PROBEINVALID");
                 ProbeInvalid.InnerText = "Probe Type is invalid. Please, set a valid value and try again.";
-                OOT.AppendChild(ProbeInvalid);
+                Root.AppendChild(ProbeInvalid);
 
                 XmlNode TransIntInvalid = doc.CreateElement("TRANSINTINVALID");
                 TransIntInvalid.InnerText = "Transmission Interval is invalid. Please, set a valid value and try again.";
-                OOT.AppendChild(TransIntInvalid);
+                Root.AppendChild(TransIntInvalid);
 
                 XmlNode ReadSlave = doc.CreateElement("READSLAVE");
                 ReadSlave.InnerText= "Reading Slave";
-                OOT.AppendChild(ReadSlave);
+                Root.AppendChild(ReadSlave);
 
                 XmlNode OutputIndex = doc.CreateElement("OUTPUTINDEX");
                 OutputIndex.InnerText = "Output Index";
-                OOT.AppendChild(OutputIndex);
+                Root.AppendChild(OutputIndex);
 
                 XmlNode MinTemperature = doc.CreateElement("MINTEMPERATURE");
                 MinTemperature.InnerText = "Min. Temp.";
-                OOT.AppendChild(MinTemperature);
+                Root.AppendChild(MinTemperature);
 
                 XmlNode MaxTemperature = doc.CreateElement("MAXTEMPERATURE");
                 MaxTemperature.InnerText = "Max. Temp.";
-                OOT.AppendChild(MaxTemperature);
+                Root.AppendChild(MaxTemperature);
 
                 XmlNode NumAttempts = doc.CreateElement("NUM_ATTEMPTS");
                 NumAttempts.InnerText = "Num. Attempts";
-                OOT.AppendChild(NumAttempts);
+                Root.AppendChild(NumAttempts);
 
                 XmlNode State = doc.CreateElement("STATE");
                 State.InnerText = "Status";
-                OOT.AppendChild(State);
+                Root.AppendChild(State);
 
                 XmlNode mA = doc.CreateElement("MA");
                 mA.InnerText = "mA";
-                OOT.AppendChild(mA);
+                Root.AppendChild(mA);
 
                 XmlNode Output = doc.CreateElement("OUTPUT");
                 Output.InnerText = "Output";
-                OOT.AppendChild(Output);
+                Root.AppendChild(Output);
 
                 XmlNode CurrentOut = doc.CreateElement("CURRENT");
                 CurrentOut.InnerText = "Output Current";
-                OOT.AppendChild(CurrentOut);
+                Root.AppendChild(CurrentOut);
 
                 XmlNode MinTemp_Error = doc.CreateElement("MINTEMP_ERROR");
                 MinTemp_Error.InnerText = "Minimum Temperature: Invalid value";
-                OOT.AppendChild(MinTemp_Error);
+                Root.AppendChild(MinTemp_Error);
 
                 XmlNode MaxTemp_Error = doc.CreateElement("MAXTEMP_ERROR");
                 MaxTemp_Error.InnerText = "Maximum Temperature: Invalid value";
-                OOT.AppendChild(MaxTemp_Error);
+                Root.AppendChild(MaxTemp_Error);
 
                 XmlNode Attempts_Error = doc.CreateElement("ATTEMPTS_ERROR");
                 Attempts_Error.InnerText = "Timeout Communication Error: Invalid value";
-                OOT.AppendChild(Attempts_Error);
+                Root.AppendChild(Attempts_Error);
 
                 XmlNode TempAnalog = doc.CreateElement("TEMP_ANALOG");
                 TempAnalog.InnerText = "Temperature";
-                OOT.AppendChild(TempAnalog);
+                Root.AppendChild(TempAnalog);
 
                 XmlNode WirelessNodes = doc.CreateElement("WIRELESSNODES");
                 WirelessNodes.InnerText = "Wireless Nodes";
-                OOT.AppendChild(WirelessNodes);
+                Root.AppendChild(WirelessNodes);
 
                 XmlNode AnalogOutputs = doc.CreateElement("ANALOGOUTPUTS");
                 AnalogOutputs.InnerText = "Analog Outputs";
-                OOT.AppendChild(AnalogOutputs);
+                Root.AppendChild(AnalogOutputs);
 
                 // These two texts pair the minimum temperature with 4 mA and the maximum with 20
                 // mA. They only describe the output range; no conversion happens in this class.
                 XmlNode TTMinTemp = doc.CreateElement("TTMINTEMP");
                 TTMinTemp.InnerText = "Minimum Temperature -> 4mA";
-                OOT.AppendChild(TTMinTemp);
+                Root.AppendChild(TTMinTemp);
 
                 XmlNode TTMaxTemp = doc.CreateElement("TTMAXTEMP");
                 TTMaxTemp.InnerText = "Maximum Temperature -> 20mA";
-                OOT.AppendChild(TTMaxTemp);
+                Root.AppendChild(TTMaxTemp);
 
                 XmlNode TTAttempts = doc.CreateElement("TTATTEMPTS");
                 TTAttempts.InnerText = "Communication attempts to signalize communication error";
-                OOT.AppendChild(TTAttempts);
+                Root.AppendChild(TTAttempts);
 
                 XmlNode TTStatus = doc.CreateElement("TTSTATUS");
                 TTStatus.InnerText = "Status Code:";
-                OOT.AppendChild(TTStatus);
+                Root.AppendChild(TTStatus);
 
                 // The status texts carry codes 1 to 4 inside the string itself, so showing a
                 // code's meaning means looking up TTSTATUS_ followed by that code number.
                 XmlNode TTStatus_1 = doc.CreateElement("TTSTATUS_1");
                 TTStatus_1.InnerText = "1 - Normal Operation";
-                OOT.AppendChild(TTStatus_1);
+                Root.AppendChild(TTStatus_1);
 
                 XmlNode TTStatus_2 = doc.CreateElement("TTSTATUS_2");
                 TTStatus_2.InnerText = "2 - Sensor Damaged";
-                OOT.AppendChild(TTStatus_2);
+                Root.AppendChild(TTStatus_2);
 
                 XmlNode TTStatus_3 = doc.CreateElement("TTSTATUS_3");
                 TTStatus_3.InnerText = "3 - Out of Range";
-                OOT.AppendChild(TTStatus_3);
+                Root.AppendChild(TTStatus_3);
 
                 XmlNode TTStatus_4 = doc.CreateElement("TTSTATUS_4");
                 TTStatus_4.InnerText = "4 - Wireless Communication Fail";
-                OOT.AppendChild(TTStatus_4);
+                Root.AppendChild(TTStatus_4);
 
                 XmlNode TempRange = doc.CreateElement("TEMP_RANGE");
                 TempRange.InnerText = "The temperature measurement range is invalid. Please verify the values.";
-                OOT.AppendChild(TempRange);
+                Root.AppendChild(TempRange);
 
                 // States a minimum span of 40 °C between the two temperatures as text only; no
                 // such check exists in this class.
                 XmlNode TempGap = doc.CreateElement("TEMP_GAP");
                 TempGap.InnerText = "The minimum range of  temperature is 40 °C.";
-                OOT.AppendChild(TempGap);
+                Root.AppendChild(TempGap);
 
                 //Save the document to a file and auto-indent the output.
                 doc.Save(FileName);
@@ -815,404 +815,404 @@ namespace LIM_RE410_NSP
                 doc.AppendChild(docNode);
 
                 // Root
-                XmlNode OOT = doc.CreateElement("ROOT");
-                doc.AppendChild(OOT);
+                XmlNode Root = doc.CreateElement("ROOT");
+                doc.AppendChild(Root);
 
                 //Versão
                 XmlNode VNode = doc.CreateElement("VERSION");
                 VNode.InnerText = this.AssemblyVersion;
-                OOT.AppendChild(VNode);
+                Root.AppendChild(VNode);
 
                 // Only InnerText differs from the English builder. Tags must stay identical so
                 // that a lookup succeeds whichever language is chosen.
                 XmlNode PortName = doc.CreateElement("PORTNAME");
                 PortName.InnerText = "Porta:";
-                OOT.AppendChild(PortName);
+                Root.AppendChild(PortName);
 
                 XmlNode Baudrate = doc.CreateElement("BAUDRATE");
                 Baudrate.InnerText = "Baudrate:";
-                OOT.AppendChild(Baudrate);
+                Root.AppendChild(Baudrate);
 
                 XmlNode Parity = doc.CreateElement("PARITY");
                 Parity.InnerText = "Paridade:";
-                OOT.AppendChild(Parity);
+                Root.AppendChild(Parity);
 
                 XmlNode RefreshTime = doc.CreateElement("REFRESHTIME");
                 RefreshTime.InnerText = "Período de Pedido";
-                OOT.AppendChild(RefreshTime);
+                Root.AppendChild(RefreshTime);
 
                 XmlNode TimeUnit = doc.CreateElement("TIMEUNIT");
                 TimeUnit.InnerText = "seg.";
-                OOT.AppendChild(TimeUnit);
+                Root.AppendChild(TimeUnit);
 
                 XmlNode GtwAdd = doc.CreateElement("GTWADDRESS");
                 GtwAdd.InnerText = "Endereço de Gateway";
-                OOT.AppendChild(GtwAdd);
+                Root.AppendChild(GtwAdd);
 
                 XmlNode Gateway = doc.CreateElement("GATEWAY");
                 Gateway.InnerText = "Gateway";
-                OOT.AppendChild(Gateway);
+                Root.AppendChild(Gateway);
 
                 XmlNode Node = doc.CreateElement("NODE");
                 Node.InnerText = "Nodo";
-                OOT.AppendChild(Node);
+                Root.AppendChild(Node);
 
                 XmlNode NodeIndex = doc.CreateElement("NODEINDEX");
                 NodeIndex.InnerText = "Índice do Nodo";
-                OOT.AppendChild(NodeIndex);
+                Root.AppendChild(NodeIndex);
 
                 XmlNode Value = doc.CreateElement("VALUE");
                 Value.InnerText = "Valor";
-                OOT.AppendChild(Value);
+                Root.AppendChild(Value);
 
                 XmlNode Address = doc.CreateElement("ADDRESS");
                 Address.InnerText = "Endereço";
-                OOT.AppendChild(Address);
+                Root.AppendChild(Address);
 
                 XmlNode Centigrade = doc.CreateElement("CENTIGRADE");
                 Centigrade.InnerText = "ºC";
-                OOT.AppendChild(Centigrade);
+                Root.AppendChild(Centigrade);
 
                 XmlNode Seconds = doc.CreateElement("SECONDS");
                 Seconds.InnerText = "seg.";
-                OOT.AppendChild(Seconds);
+                Root.AppendChild(Seconds);
 
                 XmlNode Volts = doc.CreateElement("VOLTS");
                 Volts.InnerText = "Volt";
-                OOT.AppendChild(Volts);
+                Root.AppendChild(Volts);
 
                 XmlNode DBM = doc.CreateElement("DBM");
                 DBM.InnerText = "dBm";
-                OOT.AppendChild(DBM);
+                Root.AppendChild(DBM);
 
                 XmlNode SensTemp = doc.CreateElement("SENSTEMP");
                 SensTemp.InnerText = "Temp. Sens.";
-                OOT.AppendChild(SensTemp);
+                Root.AppendChild(SensTemp);
 
                 XmlNode TransInt = doc.CreateElement("TRANSINT");
                 TransInt.InnerText = "Período de Trans.";
-                OOT.AppendChild(TransInt);
+                Root.AppendChild(TransInt);
 
                 XmlNode ProbeType = doc.CreateElement("PROBETYPE");
                 ProbeType.InnerText = "Tipo de Sensor";
-                OOT.AppendChild(ProbeType);
+                Root.AppendChild(ProbeType);
 
                 XmlNode BattVoltage = doc.CreateElement("BATTVOLTAGE");
                 BattVoltage.InnerText = "Tensão da Bat.";
-                OOT.AppendChild(BattVoltage);
+                Root.AppendChild(BattVoltage);
 
                 XmlNode RSSI = doc.CreateElement("RSSI");
                 RSSI.InnerText = "RSSI";
-                OOT.AppendChild(RSSI);
+                Root.AppendChild(RSSI);
 
                 // The key is shared with the English LIFETIME entry, so whatever caller labels
                 // that field receives this wording when Portuguese is selected.
                 XmlNode LifeTime = doc.CreateElement("LIFETIME");
                 LifeTime.InnerText = "Sem Comunicar";
-                OOT.AppendChild(LifeTime);
+                Root.AppendChild(LifeTime);
 
                 XmlNode BoardTemp = doc.CreateElement("BOARDTEMP");
                 BoardTemp.InnerText = "Temp. Interna";
-                OOT.AppendChild(BoardTemp);
+                Root.AppendChild(BoardTemp);
 
                 XmlNode Status = doc.CreateElement("STATUS");
                 Status.InnerText = "";
-                OOT.AppendChild(Status);
+                Root.AppendChild(Status);
 
                 XmlNode Settings = doc.CreateElement("MODBUS");
                 Settings.InnerText = "Configuração ModBus";
-                OOT.AppendChild(Settings);
+                Root.AppendChild(Settings);
 
                 XmlNode Refresh = doc.CreateElement("REFRESH");
                 Refresh.InnerText = "Ler Portas Série";
-                OOT.AppendChild(Refresh);
+                Root.AppendChild(Refresh);
 
                 XmlNode TTNodeIndex = doc.CreateElement("TTNODEINDEX");
                 TTNodeIndex.InnerText = "Índice do Nodo dentro da rede. Gama: [0;15]";
-                OOT.AppendChild(TTNodeIndex);
+                Root.AppendChild(TTNodeIndex);
 
                 XmlNode TTInterval = doc.CreateElement("TTINTERVAL");
                 TTInterval.InnerText = "Período de comunicação do nodo em segundos. Gama: [1;86400]";
-                OOT.AppendChild(TTInterval);
+                Root.AppendChild(TTInterval);
 
                 XmlNode TTProbeType = doc.CreateElement("TTPROBETYPE");
                 TTProbeType.InnerText = "Tipo de Sensor conectado ao Nodo";
-                OOT.AppendChild(TTProbeType);
+                Root.AppendChild(TTProbeType);
 
                 XmlNode PT100_2F = doc.CreateElement("PT100-2F");
                 PT100_2F.InnerText = "1 -> PT100 - 2 Fios";
-                OOT.AppendChild(PT100_2F);
+                Root.AppendChild(PT100_2F);
 
                 XmlNode PT100_3F = doc.CreateElement("PT100-3F");
                 PT100_3F.InnerText = "2 -> PT100 - 3 Fios";
-                OOT.AppendChild(PT100_3F);
+                Root.AppendChild(PT100_3F);
 
                 XmlNode PT100_4F = doc.CreateElement("PT100-4F");
                 PT100_4F.InnerText = "3 -> PT100 - 4 Fios";
-                OOT.AppendChild(PT100_4F);
+                Root.AppendChild(PT100_4F);
 
                 XmlNode PT500_2F = doc.CreateElement("PT500-2F");
                 PT500_2F.InnerText = "4 -> PT500 - 2 Fios";
-                OOT.AppendChild(PT500_2F);
+                Root.AppendChild(PT500_2F);
 
                 XmlNode PT500_3F = doc.CreateElement("PT500-3F");
                 PT500_3F.InnerText = "5 -> PT500 - 3 Fios";
-                OOT.AppendChild(PT500_3F);
+                Root.AppendChild(PT500_3F);
 
                 XmlNode PT500_4F = doc.CreateElement("PT500-4F");
                 PT500_4F.InnerText = "6 -> PT500 - 4 Fios";
-                OOT.AppendChild(PT500_4F);
+                Root.AppendChild(PT500_4F);
 
                 XmlNode PT1000_2F = doc.CreateElement("PT1000-2F");
                 PT1000_2F.InnerText = "7 -> PT1000 - 2 Fios";
-                OOT.AppendChild(PT1000_2F);
+                Root.AppendChild(PT1000_2F);
 
                 XmlNode PT1000_3F = doc.CreateElement("PT1000-3F");
                 PT1000_3F.InnerText = "8 -> PT1000 - 3 Fios";
-                OOT.AppendChild(PT1000_3F);
+                Root.AppendChild(PT1000_3F);
 
                 XmlNode PT1000_4F = doc.CreateElement("PT1000-4F");
                 PT1000_4F.InnerText = "9 -> PT1000 - 4 Fios";
-                OOT.AppendChild(PT1000_4F);
+                Root.AppendChild(PT1000_4F);
 
                 XmlNode TCK = doc.CreateElement("TCK");
                 TCK.InnerText = "10 -> Termopar K";
-                OOT.AppendChild(TCK);
+                Root.AppendChild(TCK);
 
                 XmlNode TCJ = doc.CreateElement("TCJ");
                 TCJ.InnerText = "11 -> Termopar J";
-                OOT.AppendChild(TCJ);
+                Root.AppendChild(TCJ);
 
                 XmlNode TCT = doc.CreateElement("TCT");
                 TCT.InnerText = "12 -> Termopar T";
-                OOT.AppendChild(TCT);
+                Root.AppendChild(TCT);
 
                 XmlNode TCS = doc.CreateElement("TCS");
                 TCS.InnerText = "13 -> Termopar S";
-                OOT.AppendChild(TCS);
+                Root.AppendChild(TCS);
 
                 XmlNode TCR = doc.CreateElement("TCR");
                 TCR.InnerText = "14 -> Termopar R";
-                OOT.AppendChild(TCR);
+                Root.AppendChild(TCR);
 
                 XmlNode TCN = doc.CreateElement("TCN");
                 TCN.InnerText = "15 -> Termopar N";
-                OOT.AppendChild(TCN);
+                Root.AppendChild(TCN);
 
                 XmlNode TCB = doc.CreateElement("TCB");
                 TCB.InnerText = "16 -> Termopar B";
-                OOT.AppendChild(TCB);
+                Root.AppendChild(TCB);
 
                 XmlNode TCE = doc.CreateElement("TCE");
                 TCE.InnerText = "17 -> Termopar E";
-                OOT.AppendChild(TCE);
+                Root.AppendChild(TCE);
 
                 XmlNode WriteModbus = doc.CreateElement("WRITEMODBUS");
                 WriteModbus.InnerText = "Escrever o Período de Comunicação e Tipo de Sonda via ModBus.";
-                OOT.AppendChild(WriteModbus);
+                Root.AppendChild(WriteModbus);
 
                 // The Portuguese tooltip texts follow the same TT keys as English; adding a
                 // tooltip key here without adding it to the other two builders leaves it empty in
                 // those languages.
                 XmlNode TTPortName = doc.CreateElement("TTPORTNAME");
                 TTPortName.InnerText = "Seleccionar a Porta a usar para comunicar via ModBus com o Gateway.";
-                OOT.AppendChild(TTPortName);
+                Root.AppendChild(TTPortName);
 
                 XmlNode TTParity = doc.CreateElement("TTPARITY");
                 TTParity.InnerText = "Seleccionar a Paridade a usar para comunicar via ModBus com o Gateway.";
-                OOT.AppendChild(TTParity);
+                Root.AppendChild(TTParity);
 
                 XmlNode TTBaudrate = doc.CreateElement("TTBAUDRATE");
                 TTBaudrate.InnerText = "Seleccionar o Baudrate a usar para comunicar via ModBus com o Gateway.";
-                OOT.AppendChild(TTBaudrate);
+                Root.AppendChild(TTBaudrate);
 
                 XmlNode TTRefreshTime = doc.CreateElement("TTREFRESHTIME");
                 TTRefreshTime.InnerText = "Definir o período com que são pedidos os valores ao Gateway via Modbus.";
-                OOT.AppendChild(TTRefreshTime);
+                Root.AppendChild(TTRefreshTime);
 
                 XmlNode TTGatewayAdd = doc.CreateElement("TTGATEWAYADD");
                 TTGatewayAdd.InnerText = "Definir o endreço do Gateway.";
-                OOT.AppendChild(TTGatewayAdd);
+                Root.AppendChild(TTGatewayAdd);
 
                 XmlNode TTRefresh = doc.CreateElement("TTREFRESH");
                 TTRefresh.InnerText = "Clique para pesquisar todas as portas série no sistema.";
-                OOT.AppendChild(TTRefresh);
+                Root.AppendChild(TTRefresh);
 
                 XmlNode TTImageConnect = doc.CreateElement("TTIMAGECONNECT");
                 TTImageConnect.InnerText = "Clique para se conectar via Modbus ao Gateway.";
-                OOT.AppendChild(TTImageConnect);
+                Root.AppendChild(TTImageConnect);
 
                 XmlNode TTImageWrite = doc.CreateElement("TTIMAGEWRITE");
                 TTImageWrite.InnerText = "Clique para enviar os novos dados para o Gateway via Modbus.";
-                OOT.AppendChild(TTImageWrite);
+                Root.AppendChild(TTImageWrite);
 
                 XmlNode TTImageLogg = doc.CreateElement("TTIMAGELOGG");
                 TTImageLogg.InnerText = "Clique para começar a registar dados deste nodo";
-                OOT.AppendChild(TTImageLogg);
+                Root.AppendChild(TTImageLogg);
 
                 XmlNode WrnLogger = doc.CreateElement("WRNLOGGER");
                 WrnLogger.InnerText = "Registo de dados encontra-se em curso. Pretende parar?";
-                OOT.AppendChild(WrnLogger);
+                Root.AppendChild(WrnLogger);
 
                 XmlNode Warning = doc.CreateElement("WARNING");
                 Warning.InnerText = "Aviso";
-                OOT.AppendChild(Warning);
+                Root.AppendChild(Warning);
 
                 XmlNode TimeOut = doc.CreateElement("TIMEOUT");
                 TimeOut.InnerText = "Tempo Excedido";
-                OOT.AppendChild(TimeOut);
+                Root.AppendChild(TimeOut);
 
                 XmlNode Unkown = doc.CreateElement("UNKNOWERROR");
                 Unkown.InnerText = "Erro desconhecido";
-                OOT.AppendChild(Unkown);
+                Root.AppendChild(Unkown);
 
                 XmlNode Ioerror = doc.CreateElement("IOERROR");
                 Ioerror.InnerText = "Erro de I/O";
-                OOT.AppendChild(Ioerror);
+                Root.AppendChild(Ioerror);
 
                 XmlNode Exception = doc.CreateElement("EXCEPTION");
                 Exception.InnerText = "Excepção";
-                OOT.AppendChild(Exception);
+                Root.AppendChild(Exception);
 
                 XmlNode portNotAvailable = doc.CreateElement("PORTNOTAVAILABLE");
                 portNotAvailable.InnerText = "Porta não disponível";
-                OOT.AppendChild(portNotAvailable);
+                Root.AppendChild(portNotAvailable);
 
                 XmlNode ReadingSuccess = doc.CreateElement("READINGSUCCESS");
                 ReadingSuccess.InnerText = "Leitura com sucesso";
-                OOT.AppendChild(ReadingSuccess);
+                Root.AppendChild(ReadingSuccess);
 
                 XmlNode CommunicationOn = doc.CreateElement("COMMUNICATIONON");
                 CommunicationOn.InnerText = "Comunicação Ligada";
-                OOT.AppendChild(CommunicationOn);
+                Root.AppendChild(CommunicationOn);
 
                 XmlNode CommunicationOff = doc.CreateElement("COMMUNICATIONOFF");
                 CommunicationOff.InnerText = "Comunicação Desligada";
-                OOT.AppendChild(CommunicationOff);
+                Root.AppendChild(CommunicationOff);
 
                 XmlNode WritingError = doc.CreateElement("WRITINGERROR");
                 WritingError.InnerText = "Erro de Escrita";
-                OOT.AppendChild(WritingError);
+                Root.AppendChild(WritingError);
 
                 XmlNode WritingSucess = doc.CreateElement("WRITINGSUCESS");
                 WritingSucess.InnerText = "Escrita com Sucesso";
-                OOT.AppendChild(WritingSucess);
+                Root.AppendChild(WritingSucess);
 
                 XmlNode WritingNode = doc.CreateElement("WRITINGNODE");
                 WritingNode.InnerText = "A escrever o slave";
-                OOT.AppendChild(WritingNode);
+                Root.AppendChild(WritingNode);
 
                 XmlNode ReadingError = doc.CreateElement("READINGERROR");
                 ReadingError.InnerText = "Erro de Leitura";
-                OOT.AppendChild(ReadingError);
+                Root.AppendChild(ReadingError);
 
                 XmlNode ProbeInvalid = doc.CreateElement("PROBEINVALID");
                 ProbeInvalid.InnerText = "Tipo de sonda inválido. Escreva um valor válido e tente novamente por favor.";
-                OOT.AppendChild(ProbeInvalid);
+                Root.AppendChild(ProbeInvalid);
 
                 XmlNode TransIntInvalid = doc.CreateElement("TRANSINTINVALID");
                 TransIntInvalid.InnerText = "Período de Transmissão inválido. Escreva um valor permitido e tente novamente, por favor.";
-                OOT.AppendChild(TransIntInvalid);
+                Root.AppendChild(TransIntInvalid);
 
                 XmlNode ReadSlave = doc.CreateElement("READSLAVE");
                 ReadSlave.InnerText = "A ler o slave";
-                OOT.AppendChild(ReadSlave);
+                Root.AppendChild(ReadSlave);
 
                 XmlNode OutputIndex = doc.CreateElement("OUTPUTINDEX");
                 OutputIndex.InnerText = "Índice da Saída";
-                OOT.AppendChild(OutputIndex);
+                Root.AppendChild(OutputIndex);
 
                 XmlNode MinTemperature = doc.CreateElement("MINTEMPERATURE");
                 MinTemperature.InnerText = "Temp. Min.";
-                OOT.AppendChild(MinTemperature);
+                Root.AppendChild(MinTemperature);
 
                 XmlNode MaxTemperature = doc.CreateElement("MAXTEMPERATURE");
                 MaxTemperature.InnerText = "Temp. Máx.";
-                OOT.AppendChild(MaxTemperature);
+                Root.AppendChild(MaxTemperature);
 
                 XmlNode NumAttempts = doc.CreateElement("NUM_ATTEMPTS");
                 NumAttempts.InnerText = "Num. Tentativas";
-                OOT.AppendChild(NumAttempts);
+                Root.AppendChild(NumAttempts);
 
                 XmlNode State = doc.CreateElement("STATE");
                 State.InnerText = "Estado";
-                OOT.AppendChild(State);
+                Root.AppendChild(State);
 
                 XmlNode mA = doc.CreateElement("MA");
                 mA.InnerText = "mA";
-                OOT.AppendChild(mA);
+                Root.AppendChild(mA);
 
                 XmlNode Output = doc.CreateElement("OUTPUT");
                 Output.InnerText = "Saída";
-                OOT.AppendChild(Output);
+                Root.AppendChild(Output);
 
                 XmlNode CurrentOut = doc.CreateElement("CURRENT");
                 CurrentOut.InnerText = "Corrente Saída";
-                OOT.AppendChild(CurrentOut);
+                Root.AppendChild(CurrentOut);
 
                 XmlNode MinTemp_Error = doc.CreateElement("MINTEMP_ERROR");
                 MinTemp_Error.InnerText = "Temperatura Mínima: Valor Inválido";
-                OOT.AppendChild(MinTemp_Error);
+                Root.AppendChild(MinTemp_Error);
 
                 XmlNode MaxTemp_Error = doc.CreateElement("MAXTEMP_ERROR");
                 MaxTemp_Error.InnerText = "Temperatura Máxima: Valor Inválido";
-                OOT.AppendChild(MaxTemp_Error);
+                Root.AppendChild(MaxTemp_Error);
 
                 XmlNode Attempts_Error = doc.CreateElement("ATTEMPTS_ERROR");
                 Attempts_Error.InnerText = "Tempo de erro de comunicação: Valor Inválido";
-                OOT.AppendChild(Attempts_Error);
+                Root.AppendChild(Attempts_Error);
 
                 XmlNode TempAnalog = doc.CreateElement("TEMP_ANALOG");
                 TempAnalog.InnerText = "Temperatura";
-                OOT.AppendChild(TempAnalog);
+                Root.AppendChild(TempAnalog);
 
                 XmlNode WirelessNodes = doc.CreateElement("WIRELESSNODES");
                 WirelessNodes.InnerText = "Nodos Wireless";
-                OOT.AppendChild(WirelessNodes);
+                Root.AppendChild(WirelessNodes);
 
                 XmlNode AnalogOutputs = doc.CreateElement("ANALOGOUTPUTS");
                 AnalogOutputs.InnerText = "Saídas Analógicas";
-                OOT.AppendChild(AnalogOutputs);
+                Root.AppendChild(AnalogOutputs);
 
                 XmlNode TTMinTemp = doc.CreateElement("TTMINTEMP");
                 TTMinTemp.InnerText = "Temperatura Mínima -> 4mA";
-                OOT.AppendChild(TTMinTemp);
+                Root.AppendChild(TTMinTemp);
 
                 XmlNode TTMaxTemp = doc.CreateElement("TTMAXTEMP");
                 TTMaxTemp.InnerText = "Temperatura Máxima -> 20mA";
-                OOT.AppendChild(TTMaxTemp);
+                Root.AppendChild(TTMaxTemp);
 
                 XmlNode TTAttempts = doc.CreateElement("TTATTEMPTS");
                 TTAttempts.InnerText = "Tentativas de comunicação antes de declarar erro de comunicação";
-                OOT.AppendChild(TTAttempts);
+                Root.AppendChild(TTAttempts);
 
                 XmlNode TTStatus = doc.CreateElement("TTSTATUS");
                 TTStatus.InnerText = "Códigos de estado:";
-                OOT.AppendChild(TTStatus);
+                Root.AppendChild(TTStatus);
 
                 XmlNode TTStatus_1 = doc.CreateElement("TTSTATUS_1");
                 TTStatus_1.InnerText = "1 - Operação Normal";
-                OOT.AppendChild(TTStatus_1);
+                Root.AppendChild(TTStatus_1);
 
                 XmlNode TTStatus_2 = doc.CreateElement("TTSTATUS_2");
                 TTStatus_2.InnerText = "2 - Sensor com problemas";
-                OOT.AppendChild(TTStatus_2);
+                Root.AppendChild(TTStatus_2);
 
                 XmlNode TTStatus_3 = doc.CreateElement("TTSTATUS_3");
                 TTStatus_3.InnerText = "3 - Temperatura fora da gama";
-                OOT.AppendChild(TTStatus_3);
+                Root.AppendChild(TTStatus_3);
 
                 XmlNode TTStatus_4 = doc.CreateElement("TTSTATUS_4");
                 TTStatus_4.InnerText = "4 - Sem comunicação wireless";
-                OOT.AppendChild(TTStatus_4);
+                Root.AppendChild(TTStatus_4);
 
                 XmlNode TempRange = doc.CreateElement("TEMP_RANGE");
                 TempRange.InnerText = "Gama de medição de temperatura está incorrecta. Por favor, corrija os valores e volte a tentar.";
-                OOT.AppendChild(TempRange);
+                Root.AppendChild(TempRange);
 
                 XmlNode TempGap = doc.CreateElement("TEMP_GAP");
                 TempGap.InnerText = "A gama de temperatura mínima é de 40ºC.";
-                OOT.AppendChild(TempGap);
+                Root.AppendChild(TempGap);
 
                 //Save the document to a file and auto-indent the output.
                 doc.Save(FileName);
@@ -1256,403 +1256,403 @@ namespace LIM_RE410_NSP
                 doc.AppendChild(docNode);
 
                 // Root
-                XmlNode OOT = doc.CreateElement("ROOT");
-                doc.AppendChild(OOT);
+                XmlNode Root = doc.CreateElement("ROOT");
+                doc.AppendChild(Root);
 
                 //Versão
                 XmlNode VNode = doc.CreateElement("VERSION");
                 VNode.InnerText = this.AssemblyVersion;
-                OOT.AppendChild(VNode);
+                Root.AppendChild(VNode);
 
                 // Tags match the English builder one for one, which keeps every key available
                 // whichever language file is selected.
                 XmlNode PortName = doc.CreateElement("PORTNAME");
                 PortName.InnerText = "Puerto:";
-                OOT.AppendChild(PortName);
+                Root.AppendChild(PortName);
 
                 XmlNode Baudrate = doc.CreateElement("BAUDRATE");
                 Baudrate.InnerText = "Baudrate:";
-                OOT.AppendChild(Baudrate);
+                Root.AppendChild(Baudrate);
 
                 XmlNode Parity = doc.CreateElement("PARITY");
                 Parity.InnerText = "Paridad:";
-                OOT.AppendChild(Parity);
+                Root.AppendChild(Parity);
 
                 XmlNode RefreshTime = doc.CreateElement("REFRESHTIME");
                 RefreshTime.InnerText = "Período de Lectura";
-                OOT.AppendChild(RefreshTime);
+                Root.AppendChild(RefreshTime);
 
                 XmlNode TimeUnit = doc.CreateElement("TIMEUNIT");
                 TimeUnit.InnerText = "seg.";
-                OOT.AppendChild(TimeUnit);
+                Root.AppendChild(TimeUnit);
 
                 XmlNode GtwAdd = doc.CreateElement("GTWADDRESS");
                 GtwAdd.InnerText = "Dirección del Gateway";
-                OOT.AppendChild(GtwAdd);
+                Root.AppendChild(GtwAdd);
 
                 XmlNode Gateway = doc.CreateElement("GATEWAY");
                 Gateway.InnerText = "Gateway";
-                OOT.AppendChild(Gateway);
+                Root.AppendChild(Gateway);
 
                 XmlNode Node = doc.CreateElement("NODE");
                 Node.InnerText = "Nodo";
-                OOT.AppendChild(Node);
+                Root.AppendChild(Node);
 
                 XmlNode NodeIndex = doc.CreateElement("NODEINDEX");
                 NodeIndex.InnerText = "Índice del Nodo";
-                OOT.AppendChild(NodeIndex);
+                Root.AppendChild(NodeIndex);
 
                 XmlNode Value = doc.CreateElement("VALUE");
                 Value.InnerText = "Valor";
-                OOT.AppendChild(Value);
+                Root.AppendChild(Value);
 
                 XmlNode Address = doc.CreateElement("ADDRESS");
                 Address.InnerText = "Dirección";
-                OOT.AppendChild(Address);
+                Root.AppendChild(Address);
 
                 XmlNode Centigrade = doc.CreateElement("CENTIGRADE");
                 Centigrade.InnerText = "ºC";
-                OOT.AppendChild(Centigrade);
+                Root.AppendChild(Centigrade);
 
                 XmlNode Seconds = doc.CreateElement("SECONDS");
                 Seconds.InnerText = "seg.";
-                OOT.AppendChild(Seconds);
+                Root.AppendChild(Seconds);
 
                 XmlNode Volts = doc.CreateElement("VOLTS");
                 Volts.InnerText = "Volt";
-                OOT.AppendChild(Volts);
+                Root.AppendChild(Volts);
 
                 XmlNode DBM = doc.CreateElement("DBM");
                 DBM.InnerText = "dBm";
-                OOT.AppendChild(DBM);
+                Root.AppendChild(DBM);
 
                 XmlNode SensTemp = doc.CreateElement("SENSTEMP");
                 SensTemp.InnerText = "Temp. Sens.";
-                OOT.AppendChild(SensTemp);
+                Root.AppendChild(SensTemp);
 
                 XmlNode TransInt = doc.CreateElement("TRANSINT");
                 TransInt.InnerText = "Período de Trans.";
-                OOT.AppendChild(TransInt);
+                Root.AppendChild(TransInt);
 
                 XmlNode ProbeType = doc.CreateElement("PROBETYPE");
                 ProbeType.InnerText = "Tipo de Sensor";
-                OOT.AppendChild(ProbeType);
+                Root.AppendChild(ProbeType);
 
                 XmlNode BattVoltage = doc.CreateElement("BATTVOLTAGE");
                 BattVoltage.InnerText = "Bat. Tensión";
-                OOT.AppendChild(BattVoltage);
+                Root.AppendChild(BattVoltage);
 
                 XmlNode RSSI = doc.CreateElement("RSSI");
                 RSSI.InnerText = "RSSI";
-                OOT.AppendChild(RSSI);
+                Root.AppendChild(RSSI);
 
                 XmlNode LifeTime = doc.CreateElement("LIFETIME");
                 LifeTime.InnerText = "Sin Comunicación";
-                OOT.AppendChild(LifeTime);
+                Root.AppendChild(LifeTime);
 
                 XmlNode BoardTemp = doc.CreateElement("BOARDTEMP");
                 BoardTemp.InnerText = "Temp. Interna";
-                OOT.AppendChild(BoardTemp);
+                Root.AppendChild(BoardTemp);
 
                 XmlNode Status = doc.CreateElement("STATUS");
                 Status.InnerText = "";
-                OOT.AppendChild(Status);
+                Root.AppendChild(Status);
 
                 // The trailing space is part of the stored text and is returned as it stands by
                 // Get_Translation_Phrase.
                 XmlNode Settings = doc.CreateElement("MODBUS");
                 Settings.InnerText = "ModBus Configuración ";
-                OOT.AppendChild(Settings);
+                Root.AppendChild(Settings);
 
                 XmlNode Refresh = doc.CreateElement("REFRESH");
                 Refresh.InnerText = "Leer Puertos Serie";
-                OOT.AppendChild(Refresh);
+                Root.AppendChild(Refresh);
 
                 XmlNode TTNodeIndex = doc.CreateElement("TTNODEINDEX");
                 TTNodeIndex.InnerText = "Índice del Nodo dentro de la rede. Rango: [0;15]";
-                OOT.AppendChild(TTNodeIndex);
+                Root.AppendChild(TTNodeIndex);
 
                 XmlNode TTInterval = doc.CreateElement("TTINTERVAL");
                 TTInterval.InnerText = "Período de comunicación del nodo en segundos. Rango: [1;86400]";
-                OOT.AppendChild(TTInterval);
+                Root.AppendChild(TTInterval);
 
                 XmlNode TTProbeType = doc.CreateElement("TTPROBETYPE");
                 TTProbeType.InnerText = "Tipo de Sensor conectado al Nodo";
-                OOT.AppendChild(TTProbeType);
+                Root.AppendChild(TTProbeType);
 
                 XmlNode PT100_2F = doc.CreateElement("PT100-2F");
                 PT100_2F.InnerText = "1 -> PT100 - 2 Hilos";
-                OOT.AppendChild(PT100_2F);
+                Root.AppendChild(PT100_2F);
 
                 XmlNode PT100_3F = doc.CreateElement("PT100-3F");
                 PT100_3F.InnerText = "2 -> PT100 - 3 Hilos";
-                OOT.AppendChild(PT100_3F);
+                Root.AppendChild(PT100_3F);
 
                 XmlNode PT100_4F = doc.CreateElement("PT100-4F");
                 PT100_4F.InnerText = "3 -> PT100 - 4 Hilos";
-                OOT.AppendChild(PT100_4F);
+                Root.AppendChild(PT100_4F);
 
                 XmlNode PT500_2F = doc.CreateElement("PT500-2F");
                 PT500_2F.InnerText = "4 -> PT500 - 2 Hilos";
-                OOT.AppendChild(PT500_2F);
+                Root.AppendChild(PT500_2F);
 
                 XmlNode PT500_3F = doc.CreateElement("PT500-3F");
                 PT500_3F.InnerText = "5 -> PT500 - 3 Hilos";
-                OOT.AppendChild(PT500_3F);
+                Root.AppendChild(PT500_3F);
 
                 XmlNode PT500_4F = doc.CreateElement("PT500-4F");
                 PT500_4F.InnerText = "6 -> PT500 - 4 Hilos";
-                OOT.AppendChild(PT500_4F);
+                Root.AppendChild(PT500_4F);
 
                 XmlNode PT1000_2F = doc.CreateElement("PT1000-2F");
                 PT1000_2F.InnerText = "7 -> PT1000 - 2 Hilos";
-                OOT.AppendChild(PT1000_2F);
+                Root.AppendChild(PT1000_2F);
 
                 XmlNode PT1000_3F = doc.CreateElement("PT1000-3F");
                 PT1000_3F.InnerText = "8 -> PT1000 - 3 Hilos";
-                OOT.AppendChild(PT1000_3F);
+                Root.AppendChild(PT1000_3F);
 
                 XmlNode PT1000_4F = doc.CreateElement("PT1000-4F");
                 PT1000_4F.InnerText = "9 -> PT1000 - 4 Hilos";
-                OOT.AppendChild(PT1000_4F);
+                Root.AppendChild(PT1000_4F);
 
                 XmlNode TCK = doc.CreateElement("TCK");
                 TCK.InnerText = "10 -> Termopar K";
-                OOT.AppendChild(TCK);
+                Root.AppendChild(TCK);
 
                 XmlNode TCJ = doc.CreateElement("TCJ");
                 TCJ.InnerText = "11 -> Termopar J";
-                OOT.AppendChild(TCJ);
+                Root.AppendChild(TCJ);
 
                 XmlNode TCT = doc.CreateElement("TCT");
                 TCT.InnerText = "12 -> Termopar T";
-                OOT.AppendChild(TCT);
+                Root.AppendChild(TCT);
 
                 XmlNode TCS = doc.CreateElement("TCS");
                 TCS.InnerText = "13 -> Termopar S";
-                OOT.AppendChild(TCS);
+                Root.AppendChild(TCS);
 
                 XmlNode TCR = doc.CreateElement("TCR");
                 TCR.InnerText = "14 -> Termopar R";
-                OOT.AppendChild(TCR);
+                Root.AppendChild(TCR);
 
                 XmlNode TCN = doc.CreateElement("TCN");
                 TCN.InnerText = "15 -> Termopar N";
-                OOT.AppendChild(TCN);
+                Root.AppendChild(TCN);
 
                 XmlNode TCB = doc.CreateElement("TCB");
                 TCB.InnerText = "16 -> Termopar B";
-                OOT.AppendChild(TCB);
+                Root.AppendChild(TCB);
 
                 XmlNode TCE = doc.CreateElement("TCE");
                 TCE.InnerText = "17 -> Termopar E";
-                OOT.AppendChild(TCE);
+                Root.AppendChild(TCE);
 
                 XmlNode WriteModbus = doc.CreateElement("WRITEMODBUS");
                 WriteModbus.InnerText = "Escribir el Período de Comunicación y el Tipo de Sensor por el Modbus.";
-                OOT.AppendChild(WriteModbus);
+                Root.AppendChild(WriteModbus);
 
                 XmlNode TTPortName = doc.CreateElement("TTPORTNAME");
                 TTPortName.InnerText = "Seleccionar el Puerto para comunicar por el ModBus con el Gateway.";
-                OOT.AppendChild(TTPortName);
+                Root.AppendChild(TTPortName);
 
                 XmlNode TTParity = doc.CreateElement("TTPARITY");
                 TTParity.InnerText = "Seleccionar la Paridad para comunicar por el ModBus con el Gateway.";
-                OOT.AppendChild(TTParity);
+                Root.AppendChild(TTParity);
 
                 XmlNode TTBaudrate = doc.CreateElement("TTBAUDRATE");
                 TTBaudrate.InnerText = "Seleccionar el Baudrate comunicar por el ModBus con el Gateway.";
-                OOT.AppendChild(TTBaudrate);
+                Root.AppendChild(TTBaudrate);
 
                 XmlNode TTRefreshTime = doc.CreateElement("TTREFRESHTIME");
                 TTRefreshTime.InnerText = "Definir el Período de Comunicación de la aplication con el Gateway por el Modbus.";
-                OOT.AppendChild(TTRefreshTime);
+                Root.AppendChild(TTRefreshTime);
 
                 XmlNode TTGatewayAdd = doc.CreateElement("TTGATEWAYADD");
                 TTGatewayAdd.InnerText = "Definir la dirección del Gateway.";
-                OOT.AppendChild(TTGatewayAdd);
+                Root.AppendChild(TTGatewayAdd);
 
                 XmlNode TTRefresh = doc.CreateElement("TTREFRESH");
                 TTRefresh.InnerText = "Haga clic para buscar todos los puertos serie del sistema.";
-                OOT.AppendChild(TTRefresh);
+                Root.AppendChild(TTRefresh);
 
                 XmlNode TTImageConnect = doc.CreateElement("TTIMAGECONNECT");
                 TTImageConnect.InnerText = "Haga clic para conectar por el Modbus al Gateway.";
-                OOT.AppendChild(TTImageConnect);
+                Root.AppendChild(TTImageConnect);
 
                 XmlNode TTImageWrite = doc.CreateElement("TTIMAGEWRITE");
                 TTImageWrite.InnerText = "Haga clic para enviar nuevos datos al Gateway.";
-                OOT.AppendChild(TTImageWrite);
+                Root.AppendChild(TTImageWrite);
 
                 XmlNode TTImageLogg = doc.CreateElement("TTIMAGELOGG");
                 TTImageLogg.InnerText = "Haga clic para comenzar a ahorrar datos a este nodo";
-                OOT.AppendChild(TTImageLogg);
+                Root.AppendChild(TTImageLogg);
 
                 XmlNode WrnLogger = doc.CreateElement("WRNLOGGER");
                 WrnLogger.InnerText = "La grabación de datos está en curso. ¿Quieres parar?";
-                OOT.AppendChild(WrnLogger);
+                Root.AppendChild(WrnLogger);
 
                 XmlNode Warning = doc.CreateElement("WARNING");
                 Warning.InnerText = "Advertencia";
-                OOT.AppendChild(Warning);
+                Root.AppendChild(Warning);
 
                 XmlNode TimeOut = doc.CreateElement("TIMEOUT");
                 TimeOut.InnerText = "Tiempo Agotado";
-                OOT.AppendChild(TimeOut);
+                Root.AppendChild(TimeOut);
 
                 XmlNode Unkown = doc.CreateElement("UNKNOWERROR");
                 Unkown.InnerText = "Error Desconocido" ;
-                OOT.AppendChild(Unkown);
+                Root.AppendChild(Unkown);
 
                 XmlNode Ioerror = doc.CreateElement("IOERROR");
                 Ioerror.InnerText = "Error de I/O";
-                OOT.AppendChild(Ioerror);
+                Root.AppendChild(Ioerror);
 
                 XmlNode Exception = doc.CreateElement("EXCEPTION");
                 Exception.InnerText = "Excepción";
-                OOT.AppendChild(Exception);
+                Root.AppendChild(Exception);
 
                 XmlNode portNotAvailable = doc.CreateElement("PORTNOTAVAILABLE");
                 portNotAvailable.InnerText = "Puerto no disponible";
-                OOT.AppendChild(portNotAvailable);
+                Root.AppendChild(portNotAvailable);
 
                 XmlNode ReadingSuccess = doc.CreateElement("READINGSUCCESS");
                 ReadingSuccess.InnerText = "Lectura con éxito";
-                OOT.AppendChild(ReadingSuccess);
+                Root.AppendChild(ReadingSuccess);
 
                 XmlNode CommunicationOn = doc.CreateElement("COMMUNICATIONON");
                 CommunicationOn.InnerText = "Comunicación connectada";
-                OOT.AppendChild(CommunicationOn);
+                Root.AppendChild(CommunicationOn);
 
                 XmlNode CommunicationOff = doc.CreateElement("COMMUNICATIONOFF");
                 CommunicationOff.InnerText = "Comunicación desconectada";
-                OOT.AppendChild(CommunicationOff);
+                Root.AppendChild(CommunicationOff);
 
                 XmlNode WritingError = doc.CreateElement("WRITINGERROR");
                 WritingError.InnerText = "Error de Escrito";
-                OOT.AppendChild(WritingError);
+                Root.AppendChild(WritingError);
 
                 XmlNode WritingSucess = doc.CreateElement("WRITINGSUCESS");
                 WritingSucess.InnerText = "Escrito con éxito";
-                OOT.AppendChild(WritingSucess);
+                Root.AppendChild(WritingSucess);
 
                 XmlNode WritingNode = doc.CreateElement("WRITINGNODE");
                 WritingNode.InnerText = "A escribir en el esclavo";
-                OOT.AppendChild(WritingNode);
+                Root.AppendChild(WritingNode);
 
                 XmlNode ReadingError = doc.CreateElement("READINGERROR");
                 ReadingError.InnerText = "Error de Lectura";
-                OOT.AppendChild(ReadingError);
+                Root.AppendChild(ReadingError);
 
                 XmlNode ProbeInvalid = doc.CreateElement("PROBEINVALID");
                 ProbeInvalid.InnerText = "Tipo de sensor inválido. Escriba un valor válido y vuelve a tentar, por favor.";
-                OOT.AppendChild(ProbeInvalid);
+                Root.AppendChild(ProbeInvalid);
 
                 XmlNode TransIntInvalid = doc.CreateElement("TRANSINTINVALID");
                 TransIntInvalid.InnerText = "Período de Transmisión inválido. Escriba un valor permitido y vuelve a tentar, por favor.";
-                OOT.AppendChild(TransIntInvalid);
+                Root.AppendChild(TransIntInvalid);
 
                 XmlNode ReadSlave = doc.CreateElement("READSLAVE");
                 ReadSlave.InnerText = "Leyendo el esclavo";
-                OOT.AppendChild(ReadSlave);
+                Root.AppendChild(ReadSlave);
 
                 XmlNode OutputIndex = doc.CreateElement("OUTPUTINDEX");
                 OutputIndex.InnerText = "Índice de la salida";
-                OOT.AppendChild(OutputIndex);
+                Root.AppendChild(OutputIndex);
 
                 XmlNode MinTemperature = doc.CreateElement("MINTEMPERATURE");
                 MinTemperature.InnerText = "Temp. Min.";
-                OOT.AppendChild(MinTemperature);
+                Root.AppendChild(MinTemperature);
 
                 XmlNode MaxTemperature = doc.CreateElement("MAXTEMPERATURE");
                 MaxTemperature.InnerText = "Temp. Máx.";
-                OOT.AppendChild(MaxTemperature);
+                Root.AppendChild(MaxTemperature);
 
                 XmlNode NumAttempts = doc.CreateElement("NUM_ATTEMPTS");
                 NumAttempts.InnerText = "Núm. Intentos";
-                OOT.AppendChild(NumAttempts);
+                Root.AppendChild(NumAttempts);
 
                 XmlNode State = doc.CreateElement("STATE");
                 State.InnerText = "Estado";
-                OOT.AppendChild(State);
+                Root.AppendChild(State);
 
                 XmlNode mA = doc.CreateElement("MA");
                 mA.InnerText = "mA";
-                OOT.AppendChild(mA);
+                Root.AppendChild(mA);
 
                 XmlNode Output = doc.CreateElement("OUTPUT");
                 Output.InnerText = "Salida";
-                OOT.AppendChild(Output);
+                Root.AppendChild(Output);
 
                 XmlNode CurrentOut = doc.CreateElement("CURRENT");
                 CurrentOut.InnerText = "Corriente de salida";
-                OOT.AppendChild(CurrentOut);
+                Root.AppendChild(CurrentOut);
 
                 XmlNode MinTemp_Error = doc.CreateElement("MINTEMP_ERROR");
                 MinTemp_Error.InnerText = "Temperatura Mínima: Valor Inválido";
-                OOT.AppendChild(MinTemp_Error);
+                Root.AppendChild(MinTemp_Error);
 
                 XmlNode MaxTemp_Error = doc.CreateElement("MAXTEMP_ERROR");
                 MaxTemp_Error.InnerText = "Temperatura Máxima: Valor no válido";
-                OOT.AppendChild(MaxTemp_Error);
+                Root.AppendChild(MaxTemp_Error);
 
                 XmlNode Attempts_Error = doc.CreateElement("ATTEMPTS_ERROR");
                 Attempts_Error.InnerText = "Intentos de Comunicación: Valor no válido";
-                OOT.AppendChild(Attempts_Error);
+                Root.AppendChild(Attempts_Error);
 
                 XmlNode TempAnalog = doc.CreateElement("TEMP_ANALOG");
                 TempAnalog.InnerText = "Temperatura";
-                OOT.AppendChild(TempAnalog);
+                Root.AppendChild(TempAnalog);
 
                 XmlNode WirelessNodes = doc.CreateElement("WIRELESSNODES");
                 WirelessNodes.InnerText = "Nodos Inalámbricos";
-                OOT.AppendChild(WirelessNodes);
+                Root.AppendChild(WirelessNodes);
 
                 XmlNode AnalogOutputs = doc.CreateElement("ANALOGOUTPUTS");
                 AnalogOutputs.InnerText = "Salidas Analógicas";
-                OOT.AppendChild(AnalogOutputs);
+                Root.AppendChild(AnalogOutputs);
 
                 XmlNode TTMinTemp = doc.CreateElement("TTMINTEMP");
                 TTMinTemp.InnerText = "Temperatura Mínima -> 4mA";
-                OOT.AppendChild(TTMinTemp);
+                Root.AppendChild(TTMinTemp);
 
                 XmlNode TTMaxTemp = doc.CreateElement("TTMAXTEMP");
                 TTMaxTemp.InnerText = "Temperatura Máxima -> 20mA";
-                OOT.AppendChild(TTMaxTemp);
+                Root.AppendChild(TTMaxTemp);
 
                 XmlNode TTAttempts = doc.CreateElement("TTATTEMPTS");
                 TTAttempts.InnerText = "Intentos de comunicación antes de declarar error de comunicación";
-                OOT.AppendChild(TTAttempts);
+                Root.AppendChild(TTAttempts);
 
                 XmlNode TTStatus = doc.CreateElement("TTSTATUS"); 
                 TTStatus.InnerText = "Los códigos de estado:";
-                OOT.AppendChild(TTStatus);
+                Root.AppendChild(TTStatus);
 
                 // The status keys follow the same numbering as the other languages, so TTSTATUS_1
                 // to TTSTATUS_4 resolve in every file.
                 XmlNode TTStatus_1 = doc.CreateElement("TTSTATUS_1");
                 TTStatus_1.InnerText = "1 - Operación Normal";
-                OOT.AppendChild(TTStatus_1);
+                Root.AppendChild(TTStatus_1);
 
                 XmlNode TTStatus_2 = doc.CreateElement("TTSTATUS_2");
                 TTStatus_2.InnerText = "2 - Sensor con problemas";
-                OOT.AppendChild(TTStatus_2);
+                Root.AppendChild(TTStatus_2);
 
                 XmlNode TTStatus_3 = doc.CreateElement("TTSTATUS_3");
                 TTStatus_3.InnerText = "3 - Temperatura fuera del rango de medición";
-                OOT.AppendChild(TTStatus_3);
+                Root.AppendChild(TTStatus_3);
 
                 XmlNode TTStatus_4 = doc.CreateElement("TTSTATUS_4");
                 TTStatus_4.InnerText = "4 - Sin comunicación inalámbrica";
-                OOT.AppendChild(TTStatus_4);
+                Root.AppendChild(TTStatus_4);
 
                 XmlNode TempRange = doc.CreateElement("TEMP_RANGE");
                 TempRange.InnerText = "Rango de medición de temperatura es incorrecto. Por favor, corrija los valores y vuelva a intentarlo.";
-                OOT.AppendChild(TempRange);
+                Root.AppendChild(TempRange);
 
                 XmlNode TempGap = doc.CreateElement("TEMP_GAP");
                 TempGap.InnerText = "La gama de temperatura mínima es de 40 °C.";
-                OOT.AppendChild(TempGap);
+                Root.AppendChild(TempGap);
                 //Save the document to a file and auto-indent the output.
                 doc.Save(FileName);
             }
