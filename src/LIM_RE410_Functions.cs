@@ -461,9 +461,9 @@ namespace LIM_RE410_NSP
                 Status.InnerText = "";
                 Root.AppendChild(Status);
 
-                XmlNode Settings = doc.CreateElement("MODBUS");
-                Settings.InnerText = "ModBus Configuration";
-                Root.AppendChild(Settings);
+                XmlNode Modbus = doc.CreateElement("MODBUS");
+                Modbus.InnerText = "ModBus Configuration";
+                Root.AppendChild(Modbus);
 
                 XmlNode Refresh = doc.CreateElement("REFRESH");
                 Refresh.InnerText = "Refresh Serial Ports";
@@ -919,9 +919,9 @@ namespace LIM_RE410_NSP
                 Status.InnerText = "";
                 Root.AppendChild(Status);
 
-                XmlNode Settings = doc.CreateElement("MODBUS");
-                Settings.InnerText = "Configuração ModBus";
-                Root.AppendChild(Settings);
+                XmlNode Modbus = doc.CreateElement("MODBUS");
+                Modbus.InnerText = "Configuração ModBus";
+                Root.AppendChild(Modbus);
 
                 XmlNode Refresh = doc.CreateElement("REFRESH");
                 Refresh.InnerText = "Ler Portas Série";
@@ -1360,9 +1360,9 @@ namespace LIM_RE410_NSP
 
                 // The trailing space is part of the stored text and is returned as it stands by
                 // Get_Translation_Phrase.
-                XmlNode Settings = doc.CreateElement("MODBUS");
-                Settings.InnerText = "ModBus Configuración ";
-                Root.AppendChild(Settings);
+                XmlNode Modbus = doc.CreateElement("MODBUS");
+                Modbus.InnerText = "ModBus Configuración ";
+                Root.AppendChild(Modbus);
 
                 XmlNode Refresh = doc.CreateElement("REFRESH");
                 Refresh.InnerText = "Leer Puertos Serie";
